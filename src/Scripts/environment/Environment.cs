@@ -1,0 +1,7 @@
+using UnityEngine;
+
+[System.Serializable]
+public class Environment {
+	public GameObject Prefab;
+	public int Probability;
+}

@@ -1,0 +1,53 @@
+using System;
+using Boo.Lang;
+using UnityEngine;
+
+[Serializable]
+public class beacon : MonoBehaviour
+{
+	public beacon()
+	{
+		blue = new Color(0f, 0.4f, 1f, 1f);
+		red = new Color(1f, 0f, 0f, 1f);
+		interval = 1;
+	}
+
+	public virtual void Update()
+	{
+		if (!(transform.localRotation.x >= 0.9f))
+		{
+			float x = transform.localRotation.x + Time.deltaTime * interval;
+			Quaternion quaternion = transform.localRotation;
+			quaternion.x = x;
+			transform.localRotation = quaternion;
+		}
+		else
+		{
+			Quaternion quaternion = transform.localRotation;
+			quaternion.x = 0;
+			transform.localRotation = quaternion;
+		}
+		if (!(transform.rotation.x >= 0.45f))
+		{
+			base.renderer.material.SetColor("_Color", blue);
+			base.renderer.material.SetColor("_Emission", blue);
+			base.renderer.material.SetColor("_SpecColor", blue);
+		}
+		else
+		{
+			base.renderer.material.SetColor("_Color", red);
+			base.renderer.material.SetColor("_Emission", red);
+			base.renderer.material.SetColor("_SpecColor", red);
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+
+	public Color blue;
+
+	public Color red;
+
+	public int interval;
+}
