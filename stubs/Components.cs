@@ -205,6 +205,9 @@ namespace UnityEngine
 			get { return Engine.Live().Where(go => go.tag == "MainCamera").Select(go => go.Get<Camera>()).FirstOrDefault(c => c); }
 		}
 
+		// The listener sits on the main camera.
+		public override string ToString() { return string.Format("Camera, listener volume {0:0.##}", AudioListener.volume); }
+
 		public Ray ScreenPointToRay(Vector3 position) { return new Ray(); }
 
 		public Vector3 ScreenToWorldPoint(Vector3 position)
