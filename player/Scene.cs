@@ -153,7 +153,7 @@ static class Scene
 	{
 		go.AddComponent<Rigidbody>();
 		Box(go, 0, 0.5f, 0, 4, 1.5f, 2);
-		Sound(go, "engine");
+		Sound(go, "engine").volume = 0.2f;
 		go.AddComponent<Renderer>();
 		go.AddComponent<vehTint>();
 	}

@@ -21,5 +21,24 @@ class Game
 		return output.ToString();
 	}
 
+	// Sends each thing that comes under HOLDER into the trigger at the far end, at x = END, until one
+	// comes that is wanted.
+	public GameObject Next(string holder, float end, Func<GameObject, bool> wanted)
+	{
+		var things = GameObject.Find(holder).transform;
+		for (int i = 0; i < 1000; i++)
+		{
+			Run("frames 3");
+			if (things.childCount == 0) continue;
+			var thing = things.GetChild(0);
+			Run("frames 1");
+			if (wanted(thing.gameObject)) return thing.gameObject;
+			thing.position = new Vector3(end, thing.position.y, thing.position.z);
+		}
+		throw new InvalidOperationException("nothing wanted came under " + holder);
+	}
+
+	public GameObject Vehicle(Func<GameObject, bool> wanted) { return Next("vehicles", 37, wanted); }
+
 	public static T Get<T>(string name) where T : Component { return (T)GameObject.Find(name).GetComponent(typeof(T)); }
 }
