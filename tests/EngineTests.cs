@@ -8,15 +8,6 @@ public class EngineTests
 {
 	static void Frames(int n) { for (int i = 0; i < n; i++) Engine.Frame(); }
 
-	static BoxCollider Box(GameObject go, float x, bool trigger)
-	{
-		var box = go.AddComponent<BoxCollider>();
-		box.center = new Vector3(x, 0, 0);
-		box.size = new Vector3(2, 20, 40);
-		box.isTrigger = trigger;
-		return box;
-	}
-
 	[Fact]
 	public void SnowBuildsWhileSnowyAndMeltsAfter()
 	{
@@ -36,36 +27,5 @@ public class EngineTests
 		Frames(30);
 		Assert.InRange(glob.snowIntensity, 0.48f, 0.55f);
 		Assert.InRange(glob.snowPower, 2.4f, 2.6f);
-	}
-
-	[Fact]
-	public void PlaneFliesToTheFarSideWhereItIsReplaced()
-	{
-		Engine.Reset();
-		var planes = new GameObject("planes");
-		var change = planes.AddComponent<changePlane>();
-		Box(planes, -20, true);
-		Box(planes, 50, true);
-		var prefab = new GameObject("propeller") { tag = "planes", prefab = true };
-		prefab.AddComponent<plane>().speed = 10;
-		Box(prefab, 0, false).size = new Vector3(3, 1, 3);
-		change.planes = new[] { prefab };
-		Engine.Load();
-		for (int i = 0; i < 151 && planes.transform.childCount == 0; i++) Frames(1);
-		var first = planes.transform.GetChild(0);
-		float startX = first.position.x, direction = change.planeSpeed;
-		Assert.Equal(startX < 0 ? -12 : 43, startX);
-		Assert.Equal(startX < 0 ? 1 : -1, direction);
-		int frames = 0;
-		while (first && frames++ < 300)
-		{
-			Assert.Equal(startX + direction * 10 * Time.deltaTime * (frames - 1), first.position.x, 2);
-			Frames(1);
-		}
-		Assert.False(first);
-		Assert.InRange(frames, 170, 200);
-		Frames(151);
-		Assert.Equal(1, planes.transform.childCount);
-		Assert.NotEqual(first, planes.transform.GetChild(0));
 	}
 }

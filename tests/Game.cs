@@ -14,6 +14,14 @@ class Game
 		player = new Player();
 	}
 
+	// The game with its intro tapped away.
+	public static Game Started()
+	{
+		var game = new Game();
+		game.Run("tap intro");
+		return game;
+	}
+
 	public string Run(params string[] commands)
 	{
 		output.GetStringBuilder().Clear();

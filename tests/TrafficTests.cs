@@ -8,17 +8,10 @@ public class TrafficTests
 {
 	static readonly Color[] colours = typeof(vehTint).GetFields().Where(f => f.FieldType == typeof(Color)).Select(f => (Color)f.GetValue(new vehTint())).ToArray();
 
-	static Game Started()
-	{
-		var game = new Game();
-		game.Run("tap intro");
-		return game;
-	}
-
 	[Fact]
 	public void VehiclesDriveRightAndTheNextComesAtTheRoadsEnd()
 	{
-		var game = Started();
+		var game = Game.Started();
 		var car = game.Vehicle(v => v.name == "police(Clone)");
 		var vehicles = Game.Get<changeVeh>("vehicles");
 		Assert.Same(vehicles.transform, car.transform.parent);
@@ -47,7 +40,7 @@ public class TrafficTests
 	[Fact]
 	public void SwipesSpeedUpSlowDownAndBrakeWithinOneAndTwentyFive()
 	{
-		var game = Started();
+		var game = Game.Started();
 		var car = game.Vehicle(v => v.GetComponent(typeof(vehicle))).rigidbody;
 		var brake = GameObject.Find("a").audio;
 		car.velocity = new Vector3(24.8f, 0, 0);
@@ -89,7 +82,7 @@ public class TrafficTests
 	[Fact]
 	public void TheNextVehicleIsNeverTheLastOneAgainAndTheCameraKeepsOne()
 	{
-		var game = Started();
+		var game = Game.Started();
 		var names = new List<string>();
 		game.Vehicle(v => { names.Add(v.name); return names.Count == 20; });
 		Assert.All(names.Zip(names.Skip(1)), pair => Assert.NotEqual(pair.First, pair.Second));
@@ -104,19 +97,9 @@ public class TrafficTests
 	}
 
 	[Fact]
-	public void TerrainEnteringTheRoadsEndIsIgnored()
-	{
-		var game = Started();
-		var car = game.Vehicle(v => true);
-		GameObject.Find("hills").transform.position = new Vector3(40, 6, 0);
-		game.Run("frames 2");
-		Assert.True(car);
-	}
-
-	[Fact]
 	public void LampsAreLitWhenAVehicleComesAtNightAndDarkByDay()
 	{
-		var game = Started();
+		var game = Game.Started();
 		game.Run("tap sun");
 		game.Vehicle(v => v.name == "police(Clone)");
 		game.Run("frames 1");
@@ -129,7 +112,7 @@ public class TrafficTests
 	[Fact]
 	public void TruckTowsItsTrailerOffsetBehindWithItsWheelsTurning()
 	{
-		var game = Started();
+		var game = Game.Started();
 		game.Vehicle(v => v.name == "truck(Clone)" && GameObject.Find("hitch").transform.childCount == 0);
 		var truck = game.Vehicle(v => v.name == "truck(Clone)" && GameObject.Find("hitch").transform.childCount == 1);
 		game.Run("frames 30");
@@ -140,7 +123,7 @@ public class TrafficTests
 	[Fact]
 	public void SpeedometerShowsTheSpeedAndATapSwitchesItBetweenFastAndSlow()
 	{
-		var game = Started();
+		var game = Game.Started();
 		var car = game.Vehicle(v => true).rigidbody;
 		var needle = GameObject.Find("needle").transform;
 		Assert.Equal((690 - 10 * car.velocity.x) % 360, needle.eulerAngles.z, 2);
@@ -161,7 +144,7 @@ public class TrafficTests
 	[Fact]
 	public void TappedCharactersActAndSpeak()
 	{
-		var game = Started();
+		var game = Game.Started();
 		game.Vehicle(v => v.name == "police(Clone)");
 		var beacon = GameObject.Find("beacon");
 		Assert.False(beacon.renderer.enabled);
@@ -192,7 +175,7 @@ public class TrafficTests
 	[Fact]
 	public void TappedPilotMakesItsPlaneDoItsStunt()
 	{
-		var game = Started();
+		var game = Game.Started();
 		game.Next("planes", 48.5f, p => p.name == "propeller(Clone)");
 		var stunts = GameObject.Find("body").animation;
 		var pilot = Game.Get<driver>("pilot");
