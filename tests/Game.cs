@@ -29,6 +29,14 @@ class Game
 		return output.ToString();
 	}
 
+	// Runs frames until something comes under HOLDER; it stands where it was put.
+	public Transform Arrival(string holder)
+	{
+		var things = GameObject.Find(holder).transform;
+		for (int i = 0; i < 151 && things.childCount == 0; i++) Run("frames 1");
+		return things.GetChild(0);
+	}
+
 	// Sends each thing that comes under HOLDER into the trigger at the far end, at x = END, until one
 	// comes that is wanted.
 	public GameObject Next(string holder, float end, Func<GameObject, bool> wanted)

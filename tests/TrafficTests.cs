@@ -17,7 +17,7 @@ public class TrafficTests
 		Assert.Same(vehicles.transform, car.transform.parent);
 		Assert.Contains(car.renderer.material.colors["_Color"], colours);
 		Assert.Contains(GameObject.Find("driver").renderer.materials[3].colors["_Color"], colours);
-		Assert.False(GameObject.Find("lampCone").renderer.enabled);
+		Assert.False(GameObject.Find("police(Clone)/lampCone").renderer.enabled);
 		float x = car.transform.position.x, wheel = GameObject.Find("wheel1").transform.eulerAngles.z;
 		game.Run("frames 30");
 		Assert.Equal(x + 5, car.transform.position.x, 3);
@@ -32,9 +32,7 @@ public class TrafficTests
 		for (int i = 0; i < 400 && car; i++) game.Run("frames 1");
 		Assert.False(car);
 		Assert.InRange(car.transform.position.x, 36, 38);
-		game.Run("frames 3");
-		Assert.True(vehicles.selectedVehicle);
-		Assert.NotEqual("police(Clone)", vehicles.selectedVehicle.name);
+		Assert.NotEqual("police(Clone)", game.Arrival("vehicles").name);
 	}
 
 	[Fact]
@@ -102,11 +100,10 @@ public class TrafficTests
 		var game = Game.Started();
 		game.Run("tap sun");
 		game.Vehicle(v => v.name == "police(Clone)");
-		game.Run("frames 1");
-		Assert.True(GameObject.Find("lampCone").renderer.enabled);
+		Assert.True(GameObject.Find("police(Clone)/lampCone").renderer.enabled);
 		game.Run("tap sun");
 		game.Vehicle(v => v.name == "truck(Clone)");
-		Assert.False(GameObject.Find("lampCone").renderer.enabled);
+		Assert.False(GameObject.Find("truck(Clone)/lampCone").renderer.enabled);
 	}
 
 	[Fact]

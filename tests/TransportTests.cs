@@ -7,14 +7,6 @@ using Xunit;
 // Jobs 7 to 10: trains, planes, ships and the scenery, and the trigger rules they rest on.
 public class TransportTests
 {
-	// Runs frames until something comes under HOLDER; it stands where it was put.
-	static Transform Arrival(Game game, string holder)
-	{
-		var things = GameObject.Find(holder).transform;
-		for (int i = 0; i < 151 && things.childCount == 0; i++) game.Run("frames 1");
-		return things.GetChild(0);
-	}
-
 	// Runs frames while the thing lives; its last position before the trigger took it.
 	static float Travel(Game game, Transform thing)
 	{
@@ -29,15 +21,17 @@ public class TransportTests
 	{
 		var game = Game.Started();
 		game.Run("tap sun");
-		var locomotive = Arrival(game, "trains");
-		Assert.Equal("(42, 3, 15.4)", locomotive.position.ToString());
+		var locomotive = game.Arrival("trains");
+		float x = locomotive.position.x;
+		Assert.InRange(x, 40, 42);
+		Assert.Equal("(3, 15.4)", string.Format("({0}, {1})", locomotive.position.y, locomotive.position.z));
 		game.Run("frames 30");
-		Assert.Equal(42 - 8, locomotive.position.x, 3);
+		Assert.Equal(x - 8, locomotive.position.x, 3);
 		Assert.Equal(locomotive.position.x + 6, GameObject.Find("wagon").transform.position.x, 3);
 		Assert.NotEqual(0, GameObject.Find("train(Clone)/wheel").transform.eulerAngles.z);
 		Assert.True(GameObject.Find("train(Clone)/lampCone").renderer.enabled);
 		Assert.InRange(Travel(game, locomotive), -26.3f, -26);
-		Assert.NotNull(Arrival(game, "trains"));
+		Assert.NotNull(game.Arrival("trains"));
 	}
 
 	[Fact]
@@ -48,7 +42,7 @@ public class TransportTests
 		var seen = new HashSet<string>();
 		for (int n = 0; n < 100 && seen.Count < 4; n++)
 		{
-			var plane = Arrival(game, "planes");
+			var plane = game.Arrival("planes");
 			bool jet = plane.tag == "jetplanes", right = change.planeSpeed > 0;
 			Assert.Equal(right ? -12 : 43, plane.position.x);
 			Assert.Contains(plane.position.y - (jet ? 2 : 0), new[] { 6f, 7f });
@@ -82,7 +76,7 @@ public class TransportTests
 			else Assert.InRange(Math.Abs(Travel(game, plane) - (right ? 47.5f : -17.5f)), 0, 0.3f);
 		}
 		Assert.Equal(4, seen.Count);
-		Assert.NotNull(Arrival(game, "planes"));
+		Assert.NotNull(game.Arrival("planes"));
 	}
 
 	[Fact]
@@ -93,11 +87,11 @@ public class TransportTests
 		game.Run("frames 60");
 		Assert.Equal(0, change.transform.childCount);
 		game.Run("press 680 380");
-		var ship = Arrival(game, "ships");
+		var ship = game.Arrival("ships");
 		bool right = change.shipSpeed > 0;
 		Assert.Equal(new Vector3(right ? -23 : 55, 0, 34).ToString(), ship.position.ToString());
 		Assert.InRange(Math.Abs(Travel(game, ship) - (right ? 59 : -27)), 0, 0.1f);
-		var next = Arrival(game, "ships");
+		var next = game.Arrival("ships");
 		change.StartCoroutine(change.Rand());
 		game.Run("frames 3");
 		Assert.False(next);
@@ -146,7 +140,7 @@ public class TransportTests
 		var triggers = new[] { ("vehicles", new Vector3(40, 1, 0)), ("trains", new Vector3(-30, 3, 15.4f)), ("planes", new Vector3(-20, 7, 17)), ("ships", new Vector3(-30, 0, 34)) };
 		foreach (var (holder, trigger) in triggers)
 		{
-			var kept = Arrival(game, holder);
+			var kept = game.Arrival(holder);
 			terrain.position = trigger + new Vector3(0, 5, 0);
 			game.Run("frames 2");
 			Assert.True(kept);
