@@ -74,4 +74,12 @@ public class StartTests
 		Assert.InRange(view.position.y, 1, 1.5f);
 		Assert.InRange(view.position.z, -13, -12.5f);
 	}
+
+	[Fact]
+	public void UnknownCommandsAndNamesAreSaidAndThePlayerGoesOn()
+	{
+		var game = new Game();
+		Assert.Equal("unknown command: fly\nno object moon in the scene\n", game.Run("fly", "tap moon"));
+		Assert.Equal(premium, game.Run("press 120 400"));
+	}
 }
