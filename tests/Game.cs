@@ -37,6 +37,15 @@ class Game
 		return things.GetChild(0);
 	}
 
+	// Runs frames while the thing lives; its last position before the trigger took it.
+	public float Travel(Transform thing)
+	{
+		float x = thing.position.x;
+		for (int i = 0; i < 1000 && thing; i++, Run("frames 1")) x = thing.position.x;
+		Xunit.Assert.False(thing);
+		return x;
+	}
+
 	// Sends each thing that comes under HOLDER into the trigger at the far end, at x = END, until one
 	// comes that is wanted.
 	public GameObject Next(string holder, float end, Func<GameObject, bool> wanted)

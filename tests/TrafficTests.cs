@@ -29,9 +29,7 @@ public class TrafficTests
 		game.Run("press 680 380", "frames 60");
 		Assert.True(car.audio.volume < 0.02f);
 		game.Run("press 680 380");
-		for (int i = 0; i < 400 && car; i++) game.Run("frames 1");
-		Assert.False(car);
-		Assert.InRange(car.transform.position.x, 36, 38);
+		Assert.InRange(game.Travel(car.transform), 36.6f, 37);
 		Assert.NotEqual("police(Clone)", game.Arrival("vehicles").name);
 	}
 

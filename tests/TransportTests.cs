@@ -7,15 +7,6 @@ using Xunit;
 // Jobs 7 to 10: trains, planes, ships and the scenery, and the trigger rules they rest on.
 public class TransportTests
 {
-	// Runs frames while the thing lives; its last position before the trigger took it.
-	static float Travel(Game game, Transform thing)
-	{
-		float x = thing.position.x;
-		for (int i = 0; i < 1000 && thing; i++, game.Run("frames 1")) x = thing.position.x;
-		Assert.False(thing);
-		return x;
-	}
-
 	[Fact]
 	public void TrainsRunLeftWithTheirWagonsAndAreReplacedAtTheTrigger()
 	{
@@ -30,7 +21,7 @@ public class TransportTests
 		Assert.Equal(locomotive.position.x + 6, GameObject.Find("wagon").transform.position.x, 3);
 		Assert.NotEqual(0, GameObject.Find("train(Clone)/wheel").transform.eulerAngles.z);
 		Assert.True(GameObject.Find("train(Clone)/lampCone").renderer.enabled);
-		Assert.InRange(Travel(game, locomotive), -26.3f, -26);
+		Assert.InRange(game.Travel(locomotive), -26.3f, -26);
 		Assert.NotNull(game.Arrival("trains"));
 	}
 
@@ -73,7 +64,7 @@ public class TransportTests
 				plane.position = new Vector3(48.5f, plane.position.y, plane.position.z);
 				game.Run("frames 1");
 			}
-			else Assert.InRange(Math.Abs(Travel(game, plane) - (right ? 47.5f : -17.5f)), 0, 0.3f);
+			else Assert.InRange(Math.Abs(game.Travel(plane) - (right ? 47.5f : -17.5f)), 0, 0.3f);
 		}
 		Assert.Equal(4, seen.Count);
 		Assert.NotNull(game.Arrival("planes"));
@@ -90,7 +81,7 @@ public class TransportTests
 		var ship = game.Arrival("ships");
 		bool right = change.shipSpeed > 0;
 		Assert.Equal(new Vector3(right ? -23 : 55, 0, 34).ToString(), ship.position.ToString());
-		Assert.InRange(Math.Abs(Travel(game, ship) - (right ? 59 : -27)), 0, 0.1f);
+		Assert.InRange(Math.Abs(game.Travel(ship) - (right ? 59 : -27)), 0, 0.1f);
 		var next = game.Arrival("ships");
 		change.StartCoroutine(change.Rand());
 		game.Run("frames 3");
@@ -119,7 +110,7 @@ public class TransportTests
 		game.Run("frames 30");
 		Assert.Equal(x - 3, row.position.x, 3);
 		var first = row.GetChild(0);
-		Assert.InRange(Travel(game, first), -24.1f, -24);
+		Assert.InRange(game.Travel(first), -24.1f, -24);
 		Assert.Equal(3, row.childCount);
 		Assert.EndsWith("(Clone)", row.GetChild(2).name);
 		Assert.Equal(40, row.GetChild(2).position.x - row.GetChild(1).position.x, 3);
