@@ -272,9 +272,10 @@ namespace UnityEngine
 		internal static void Frame()
 		{
 			frame++;
-			foreach (var b in Behaviours())
+			// What Start instantiates waits for the next frame.
+			var running = Behaviours();
+			foreach (var b in running)
 				if (started.Add(b) && Send(b, "Start") is IEnumerator routine) Start(b, routine);
-			var running = Behaviours().Where(started.Contains).ToList();
 			foreach (var b in running) Send(b, "FixedUpdate");
 			Step();
 			var hit = Input.Hit();
