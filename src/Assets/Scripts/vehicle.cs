@@ -39,9 +39,9 @@ public class vehicle : MonoBehaviour
         p = Random.Range(0.6f, 1.4f);
         glob = GameObject.Find("globals").GetComponent("globalVariables") as globalVariables;
         s = !(glob.dayTime == DayTime.day);	
-        for (int i = 0; i < gameObject.GetComponentsInChildren(typeof(Transform) as System.Type).Length; i++)
+        for (int i = 0; i < gameObject.GetComponentsInChildren(typeof(Transform)).Length; i++)
         {
-            if ((gameObject.GetComponentsInChildren(typeof(Transform) as System.Type)[i] as Transform).name == "lampCone" && (gameObject.GetComponentsInChildren(typeof(Transform) as System.Type)[i] as Transform).renderer) (gameObject.GetComponentsInChildren(typeof(Transform) as System.Type)[i] as Transform).renderer.enabled = s;
+            if ((gameObject.GetComponentsInChildren(typeof(Transform))[i] as Transform).name == "lampCone" && (gameObject.GetComponentsInChildren(typeof(Transform))[i] as Transform).renderer) (gameObject.GetComponentsInChildren(typeof(Transform))[i] as Transform).renderer.enabled = s;
         }
     }
 

@@ -28,15 +28,15 @@ public class beacon : MonoBehaviour
 		}
 		if (!(transform.rotation.x >= 0.45f))
 		{
-			base.renderer.material.SetColor("_Color", blue);
-			base.renderer.material.SetColor("_Emission", blue);
-			base.renderer.material.SetColor("_SpecColor", blue);
+			renderer.material.SetColor("_Color", blue);
+			renderer.material.SetColor("_Emission", blue);
+			renderer.material.SetColor("_SpecColor", blue);
 		}
 		else
 		{
-			base.renderer.material.SetColor("_Color", red);
-			base.renderer.material.SetColor("_Emission", red);
-			base.renderer.material.SetColor("_SpecColor", red);
+			renderer.material.SetColor("_Color", red);
+			renderer.material.SetColor("_Emission", red);
+			renderer.material.SetColor("_SpecColor", red);
 		}
 	}
 

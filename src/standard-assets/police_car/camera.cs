@@ -67,7 +67,7 @@ public class camera : MonoBehaviour
 		if (introScreen) return;
 		if (envArrow)
 		{
-			if (GUI.Button(new Rect((float)Screen.width * 0.85f - (float)Screen.width * 0.1f, (float)Screen.height * 0.8f - (float)Screen.height * 0.1f, (float)Screen.width * 0.2f, (float)Screen.height * 0.2f), envArrowUp))
+			if (GUI.Button(new Rect(Screen.width * 0.85f - Screen.width * 0.1f, Screen.height * 0.8f - Screen.height * 0.1f, Screen.width * 0.2f, Screen.height * 0.2f), envArrowUp))
 			{
 				envArrow = false;
 				glob.cameraPos = CameraPos.sky;
@@ -83,7 +83,7 @@ public class camera : MonoBehaviour
 			}
 			return;
 		}
-		if (!GUI.Button(new Rect((float)Screen.width * 0.85f - (float)Screen.width * 0.1f, (float)Screen.height * 0.8f - (float)Screen.height * 0.1f, (float)Screen.width * 0.2f, (float)Screen.height * 0.2f), envArrowDn)) return;
+		if (!GUI.Button(new Rect(Screen.width * 0.85f - Screen.width * 0.1f, Screen.height * 0.8f - Screen.height * 0.1f, Screen.width * 0.2f, Screen.height * 0.2f), envArrowDn)) return;
 		envArrow = true;
 		glob.cameraPos = CameraPos.ground;
 		sceneSpeed = sceneSpeedReset;

@@ -12,9 +12,9 @@ public class changeTrailer : MonoBehaviour
 	public virtual void Awake()
 	{
 		glob = (globalVariables)GameObject.Find("globals").GetComponent("globalVariables");
-		int num = (int)(UnityEngine.Random.value * (float)trailers.Length);
-		if (num <= 0) return;
-		selectedTrailer = (GameObject)UnityEngine.Object.Instantiate(trailers[num], glob.vehicleSpawnPos, Quaternion.identity);
+		int index = (int)(UnityEngine.Random.value * trailers.Length);
+		if (index <= 0) return;
+		selectedTrailer = (GameObject)Instantiate(trailers[index], glob.vehicleSpawnPos, Quaternion.identity);
 		selectedTrailer.transform.parent = transform;
 	}
 

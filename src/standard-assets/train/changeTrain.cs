@@ -27,7 +27,7 @@ public class changeTrain : MonoBehaviour
 	{
 		if (other.tag == "terrain") return;
 		if (!(other.transform.tag == "trains")) return;
-		UnityEngine.Object.Destroy(selectedTrain);
+		Destroy(selectedTrain);
 		StartCoroutine(Rand());
 	}
 

@@ -26,7 +26,7 @@ public class changeVeh : MonoBehaviour
 
 	public virtual void Start()
 	{
-		cameraJS = (camera)((Component)Camera.main).GetComponent("camera");
+		cameraJS = (camera)Camera.main.GetComponent("camera");
 		glob = (globalVariables)GameObject.Find("globals").GetComponent("globalVariables");
 		StartCoroutine(Rand());
 	}
