@@ -17,9 +17,8 @@ public class menu : MonoBehaviour {
 	public GameObject intro;
 	
 	public void OnGUI () {
-		var tr = true;
 		GUI.skin = guiSkin;
-		if( menuVisible == tr ) {
+		if( menuVisible ) {
 			GUI.DrawTexture( new Rect( Screen.width/4, Screen.height/4, Screen.width/2, Screen.height/2 ), bp );
 			if( GUI.Button( new Rect( Screen.width/3.58f, Screen.height/3.5f, Screen.width/2.3f, Screen.height/10 ), menuSelect1 ) ) {
 				menuSelect1 = menuSelected;

@@ -18,8 +18,7 @@ public class scenarios : MonoBehaviour {
 		gameObject.transform.GetChild(0).gameObject.transform.position -= transform.right * g.scenarioSpeed * Time.deltaTime;
 	}
 	public void Rand( Vector3 pos ) {
-		var value = Random.value;
-		int rnd = (int)(value *(scenes.Length));
+		int rnd = (int)(Random.value * scenes.Length);
 		selectedScenes = Instantiate(scenes[rnd], pos + new Vector3( 120, 0, 0 ), Quaternion.identity) as GameObject;
 		selectedScenes.transform.parent = syncScene.transform;
 	}

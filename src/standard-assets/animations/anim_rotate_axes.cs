@@ -8,9 +8,8 @@ public class anim_rotate_axes : MonoBehaviour
 	{
 		if (sx != 0 && !(transform.localRotation.x >= 0.9f))
 		{
-			float x = transform.localRotation.x + ix * Time.deltaTime;
 			Quaternion quaternion = transform.localRotation;
-			quaternion.x = x;
+			quaternion.x += ix * Time.deltaTime;
 			transform.localRotation = quaternion;
 		}
 		else
@@ -21,9 +20,8 @@ public class anim_rotate_axes : MonoBehaviour
 		}
 		if (sy != 0 && !(transform.localRotation.y >= 0.9f))
 		{
-			float y = transform.localRotation.y + iy * Time.deltaTime;
 			Quaternion quaternion = transform.localRotation;
-			quaternion.y = y;
+			quaternion.y += iy * Time.deltaTime;
 			transform.localRotation = quaternion;
 		}
 		else
@@ -34,9 +32,8 @@ public class anim_rotate_axes : MonoBehaviour
 		}
 		if (sz != 0 && !(transform.localRotation.z >= 0.9f))
 		{
-			float z = transform.localRotation.z + iz * Time.deltaTime;
 			Quaternion quaternion = transform.localRotation;
-			quaternion.z = z;
+			quaternion.z += iz * Time.deltaTime;
 			transform.localRotation = quaternion;
 		}
 		else

@@ -14,9 +14,8 @@ public class anim_rotate_axis : MonoBehaviour
 		{
 			if (!(transform.localRotation.x >= 0.9f))
 			{
-				float x = transform.localRotation.x + Time.deltaTime * interval;
 				Quaternion quaternion = transform.localRotation;
-				quaternion.x = x;
+				quaternion.x += Time.deltaTime * interval;
 				transform.localRotation = quaternion;
 			}
 			else
@@ -30,9 +29,8 @@ public class anim_rotate_axis : MonoBehaviour
 		{
 			if (!(transform.localRotation.y >= 0.9f))
 			{
-				float y = transform.localRotation.y + Time.deltaTime * interval;
 				Quaternion quaternion = transform.localRotation;
-				quaternion.y = y;
+				quaternion.y += Time.deltaTime * interval;
 				transform.localRotation = quaternion;
 			}
 			else
@@ -44,9 +42,8 @@ public class anim_rotate_axis : MonoBehaviour
 		}
 		else if (!(transform.localRotation.z >= 0.9f))
 		{
-			float z = transform.localRotation.z + Time.deltaTime * interval;
 			Quaternion quaternion = transform.localRotation;
-			quaternion.z = z;
+			quaternion.z += Time.deltaTime * interval;
 			transform.localRotation = quaternion;
 		}
 		else

@@ -6,8 +6,7 @@ public class audioPitch : MonoBehaviour
 {
 	public virtual void Update()
 	{
-		AudioSource audio = base.audio;
-		audio.pitch = base.audio.pitch + p;
+		audio.pitch += p;
 	}
 
 	public virtual void Main()

@@ -15,9 +15,8 @@ public class beacon : MonoBehaviour
 	{
 		if (!(transform.localRotation.x >= 0.9f))
 		{
-			float x = transform.localRotation.x + Time.deltaTime * interval;
 			Quaternion quaternion = transform.localRotation;
-			quaternion.x = x;
+			quaternion.x += Time.deltaTime * interval;
 			transform.localRotation = quaternion;
 		}
 		else

@@ -48,14 +48,10 @@ public class changePlane : MonoBehaviour
 		selectedPlane.transform.parent = transform;
 		if (selectedPlane.transform.tag == "jetplanes")
 		{
-			float y = selectedPlane.transform.position.y + 2;
 			Vector3 position = selectedPlane.transform.position;
-			position.y = y;
+			position.y += 2;
+			position.z += 10;
 			selectedPlane.transform.position = position;
-			float z = selectedPlane.transform.position.z + 10;
-			Vector3 position2 = selectedPlane.transform.position;
-			position2.z = z;
-			selectedPlane.transform.position = position2;
 		}
 	}
 

@@ -75,9 +75,8 @@ public class camera : MonoBehaviour
 				if (s.transform.childCount < 1) StartCoroutine(chs.Rand());
 				if (v.transform.childCount > 0)
 				{
-					float x = v.transform.GetChild(0).transform.rigidbody.velocity.x + 4;
 					Vector3 localVelocity = v.transform.GetChild(0).transform.rigidbody.velocity;
-					localVelocity.x = x;
+					localVelocity.x += 4;
 					v.transform.GetChild(0).transform.rigidbody.velocity = localVelocity;
 				}
 			}
