@@ -6,7 +6,7 @@ public class anim_rotate_axes : MonoBehaviour
 {
 	public virtual void Update()
 	{
-		if (sx != 0 && !(transform.localRotation.x >= 0.9f))
+		if (sx != 0 && transform.localRotation.x < 0.9f)
 		{
 			Quaternion quaternion = transform.localRotation;
 			quaternion.x += ix * Time.deltaTime;
@@ -18,7 +18,7 @@ public class anim_rotate_axes : MonoBehaviour
 			quaternion.x = 0;
 			transform.localRotation = quaternion;
 		}
-		if (sy != 0 && !(transform.localRotation.y >= 0.9f))
+		if (sy != 0 && transform.localRotation.y < 0.9f)
 		{
 			Quaternion quaternion = transform.localRotation;
 			quaternion.y += iy * Time.deltaTime;
@@ -30,7 +30,7 @@ public class anim_rotate_axes : MonoBehaviour
 			quaternion.y = 0;
 			transform.localRotation = quaternion;
 		}
-		if (sz != 0 && !(transform.localRotation.z >= 0.9f))
+		if (sz != 0 && transform.localRotation.z < 0.9f)
 		{
 			Quaternion quaternion = transform.localRotation;
 			quaternion.z += iz * Time.deltaTime;

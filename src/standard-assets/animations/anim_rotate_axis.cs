@@ -12,7 +12,7 @@ public class anim_rotate_axis : MonoBehaviour
 	{
 		if (axis == "x")
 		{
-			if (!(transform.localRotation.x >= 0.9f))
+			if (transform.localRotation.x < 0.9f)
 			{
 				Quaternion quaternion = transform.localRotation;
 				quaternion.x += Time.deltaTime * interval;
@@ -27,7 +27,7 @@ public class anim_rotate_axis : MonoBehaviour
 		}
 		else if (axis == "y")
 		{
-			if (!(transform.localRotation.y >= 0.9f))
+			if (transform.localRotation.y < 0.9f)
 			{
 				Quaternion quaternion = transform.localRotation;
 				quaternion.y += Time.deltaTime * interval;
@@ -40,7 +40,7 @@ public class anim_rotate_axis : MonoBehaviour
 				transform.localRotation = quaternion;
 			}
 		}
-		else if (!(transform.localRotation.z >= 0.9f))
+		else if (transform.localRotation.z < 0.9f)
 		{
 			Quaternion quaternion = transform.localRotation;
 			quaternion.z += Time.deltaTime * interval;

@@ -13,7 +13,7 @@ public class beacon : MonoBehaviour
 
 	public virtual void Update()
 	{
-		if (!(transform.localRotation.x >= 0.9f))
+		if (transform.localRotation.x < 0.9f)
 		{
 			Quaternion quaternion = transform.localRotation;
 			quaternion.x += Time.deltaTime * interval;
@@ -25,7 +25,7 @@ public class beacon : MonoBehaviour
 			quaternion.x = 0;
 			transform.localRotation = quaternion;
 		}
-		if (!(transform.rotation.x >= 0.45f))
+		if (transform.rotation.x < 0.45f)
 		{
 			renderer.material.SetColor("_Color", blue);
 			renderer.material.SetColor("_Emission", blue);

@@ -57,7 +57,7 @@ public class changePlane : MonoBehaviour
 
 	public virtual void OnTriggerEnter(Collider other)
 	{
-		if (!(other.transform.tag == "planes") && !(other.transform.tag == "jetplanes")) return;
+		if (other.transform.tag != "planes" && other.transform.tag != "jetplanes") return;
 		Destroy(gameObject.transform.GetChild(0).gameObject);
 		StartCoroutine(Rand());
 	}

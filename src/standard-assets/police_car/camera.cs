@@ -123,7 +123,7 @@ public class camera : MonoBehaviour
 		{
 			AudioListener.volume = 0f;
 		}
-		else if (!(AudioListener.volume >= 1f))
+		else if (AudioListener.volume < 1f)
 		{
 			AudioListener.volume += 0.01f;
 		}

@@ -26,7 +26,7 @@ public class changeTrain : MonoBehaviour
 	public virtual void OnTriggerEnter(Collider other)
 	{
 		if (other.tag == "terrain") return;
-		if (!(other.transform.tag == "trains")) return;
+		if (other.transform.tag != "trains") return;
 		Destroy(selectedTrain);
 		StartCoroutine(Rand());
 	}

@@ -48,7 +48,7 @@ public class changeVeh : MonoBehaviour
 	public virtual void OnTriggerEnter(Collider other)
 	{
 		if (other.tag == "terrain") return;
-		if (!(transform.childCount > 0)) return;
+		if (transform.childCount < 1) return;
 		Destroy(gameObject.transform.GetChild(0).gameObject);
 		if (glob.cameraPos == CameraPos.ground) StartCoroutine(Rand());
 	}

@@ -8,10 +8,10 @@ public class cop : MonoBehaviour
 
 	public virtual void Update()
 	{
-		if (!(Input.touchCount > 0)) return;
+		if (Input.touchCount < 1) return;
 		if (Input.GetTouch(0).phase == TouchPhase.Moved) return;
 		Ray ray = Camera.main.ScreenPointToRay(Input.GetTouch(0).position);
-		RaycastHit hit = default(RaycastHit);
+		RaycastHit hit;
 		if (Input.GetTouch(0).phase == TouchPhase.Ended && Physics.Raycast(ray, out hit) && hit.collider.gameObject == gameObject)
 		{
 			animation.Play("driver");
