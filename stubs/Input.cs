@@ -59,6 +59,11 @@ namespace UnityEngine
 		public static int sleepTimeout;
 	}
 
+	public static class SleepTimeout
+	{
+		public const int NeverSleep = -1;
+	}
+
 	// A fixed step of 1/30 s a frame.
 	public static class Time
 	{

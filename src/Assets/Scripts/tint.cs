@@ -3,7 +3,7 @@ using UnityEngine;
 [System.Serializable]
 public class tint : MonoBehaviour
 {
-    public Color color = new Color(0f, 0f, 1f, 1f);
+    public Color color = Color.blue;
 
     void Start()
     {

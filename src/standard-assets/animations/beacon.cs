@@ -7,7 +7,7 @@ public class beacon : MonoBehaviour
 	public beacon()
 	{
 		blue = new Color(0f, 0.4f, 1f, 1f);
-		red = new Color(1f, 0f, 0f, 1f);
+		red = Color.red;
 		interval = 1;
 	}
 

@@ -22,7 +22,7 @@ public class camera : MonoBehaviour
 
 	private Quaternion actRot;
 
-	private Vector3 camEnvRot0 = new Vector3(0f, 0f, 0f);
+	private Vector3 camEnvRot0 = Vector3.zero;
 
 	private Vector3 camEnvRot1 = new Vector3(9f, 0f, 0f);
 
@@ -135,6 +135,6 @@ public class camera : MonoBehaviour
 
 	public virtual void Main()
 	{
-		Screen.sleepTimeout = -1;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 	}
 }
